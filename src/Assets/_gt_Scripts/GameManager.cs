@@ -319,28 +319,28 @@ public class GameManager : MonoBehaviour
         adman.ShowAd();
     }
 
-    private IEnumerator TurnOnSelection(GameObject[] gameo, float delay)
+    private IEnumerator TurnOnSelection(GameObject[] buttons, float delay)
     {
         yield return new WaitForSeconds(delay);
-        foreach (GameObject go in gameo)
+        foreach (GameObject go in buttons)
         {
             yield return new WaitForSeconds(0.25f);
             go.SetActive(true);
         }
     }
 
-    private IEnumerator HandleArray(GameObject[] arr, float delay, bool thing)
+    private IEnumerator HandleArray(GameObject[] arr, float delay, bool active)
     {
         yield return new WaitForSeconds(delay);
         foreach (GameObject a in arr)
         {
-            a.SetActive(thing);
+            a.SetActive(active);
         }
     }
 
-    private IEnumerator HandleGO(GameObject gameObj, float delay, bool thing)
+    private IEnumerator HandleGO(GameObject gameObj, float delay, bool active)
     {
         yield return new WaitForSeconds(delay);
-        gameObj.SetActive(thing);
+        gameObj.SetActive(active);
     }
 }
